@@ -9,16 +9,18 @@ static class Program
     {
         switch (args.Length > 0 ? args[0] : "")
         {
-            case "fenrolio": return FenroLio(args);
-            case "lanrorel": return LanroRel(args);
+            case "fenrolio": return Fenrolio(args);
+            case "lanrorel": return Lanrorel(args);
+            case "pelnebex": return Pelnebex(args);
         }
         Console.Error.WriteLine("usage: Example fenrolio SETTINGS CONTENT PRODUCT [ARG...]\n"
-            + "       Example lanrorel FILE");
+            + "       Example lanrorel FILE\n"
+            + "       Example pelnebex COMPANY LICENSE | pelnebex dialog [english]");
         return 2;
     }
 
     // fenrolio SETTINGS CONTENT PRODUCT [ARG...]: the ARGs fill $arg1... of both posts.
-    static int FenroLio(string[] args)
+    static int Fenrolio(string[] args)
     {
         FenroLio.FileController controller = new FenroLio.FileController();
         controller.Initiate(args[1]);
@@ -33,7 +35,7 @@ static class Program
     }
 
     // lanrorel FILE: validates a payment file and prints each error and message.
-    static int LanroRel(string[] args)
+    static int Lanrorel(string[] args)
     {
         LanroRel.FileValidator validator = new LanroRel.FileValidator();
         bool valid = validator.ValidateFile(args[1], false);
@@ -58,5 +60,29 @@ static class Program
     {
         Console.WriteLine(kind + ": row " + m.GetRow() + " record " + m.GetValidationType() + " field '"
             + m.GetFieldName() + "' data '" + m.GetFieldData() + "': " + m.GetMessage());
+    }
+
+    // pelnebex COMPANY LICENSE: tries the licence and lists every product's validity.
+    // pelnebex dialog [english]: shows the licence dialog and prints its result.
+    static int Pelnebex(string[] args)
+    {
+        PelneBex.LicenseTotalClass licenses = new PelneBex.LicenseTotalClass();
+        if (args[1] == "dialog")
+        {
+            if (args.Length > 2 && args[2] == "english")
+                licenses.SetLanguage(PelneBex.LanguageEnum.English);
+            Console.WriteLine(licenses.SetNewLicenseDialog("Welcome / Välkommen", "Enter your licence / Ange din licens", true));
+            return 0;
+        }
+        Console.WriteLine("SetNewLicense: " + (licenses.SetNewLicense(args[1], args[2], DateTime.Now) ? "accepted" : "refused"));
+        licenses.SaveLicense();
+        PelneBex.ProductList products = licenses.GetProducts(true, true, true, true, false);
+        for (int i = 0; i < products.Count; i++)
+        {
+            PelneBex.ProductEnum p = products.GetProduct(i);
+            Console.WriteLine(licenses.GetProductName(p) + ": full " + licenses.IsProductValid(p) + ", demo " + licenses.IsProductValidDemo(p)
+                + ", company '" + licenses.GetCompany(p) + "'");
+        }
+        return 0;
     }
 }
