@@ -12,10 +12,12 @@ static class Program
             case "fenrolio": return Fenrolio(args);
             case "lanrorel": return Lanrorel(args);
             case "pelnebex": return Pelnebex(args);
+            case "emma": return Emma(args);
         }
         Console.Error.WriteLine("usage: Example fenrolio SETTINGS CONTENT PRODUCT [ARG...]\n"
             + "       Example lanrorel FILE\n"
-            + "       Example pelnebex COMPANY LICENSE | pelnebex dialog [english]");
+            + "       Example pelnebex COMPANY LICENSE | pelnebex dialog [english]\n"
+            + "       Example emma TASK PERCENT [TASK PERCENT...]");
         return 2;
     }
 
@@ -83,6 +85,28 @@ static class Program
             Console.WriteLine(licenses.GetProductName(p) + ": full " + licenses.IsProductValid(p) + ", demo " + licenses.IsProductValidDemo(p)
                 + ", company '" + licenses.GetCompany(p) + "'");
         }
+        return 0;
+    }
+
+    // emma TASK PERCENT...: EmmaReader's Progress events through the event provider, with the
+    // stand-in of the component's event source raising them.
+    static int Emma(string[] args)
+    {
+        EmmaStandIn.EmmaEventSource source = new EmmaStandIn.EmmaEventSource();
+        System.Runtime.InteropServices.ComEventInterfaceAttribute attribute = (System.Runtime.InteropServices.ComEventInterfaceAttribute)
+            typeof(EMMACOMLib._IEmmaReaderEvents_Event).GetCustomAttributes(typeof(System.Runtime.InteropServices.ComEventInterfaceAttribute), false)[0];
+        EMMACOMLib._IEmmaReaderEvents_Event reader = (EMMACOMLib._IEmmaReaderEvents_Event)Activator.CreateInstance(attribute.EventProvider, source);
+        EMMACOMLib._IEmmaReaderEvents_ProgressEventHandler first = (task, percent) => Console.WriteLine("first: task " + task + ", " + percent + "%");
+        EMMACOMLib._IEmmaReaderEvents_ProgressEventHandler second = (task, percent) => Console.WriteLine("second: task " + task + ", " + percent + "%");
+        reader.Progress += first;
+        reader.Progress += second;
+        for (int i = 1; i + 1 < args.Length; i += 2)
+            source.RaiseProgress(int.Parse(args[i]), int.Parse(args[i + 1]));
+        Console.WriteLine("removing second");
+        reader.Progress -= second;
+        source.RaiseProgress(int.Parse(args[args.Length - 2]), int.Parse(args[args.Length - 1]));
+        ((IDisposable)reader).Dispose();
+        Console.WriteLine("disposed, sinks left: " + source.Cookies.Count);
         return 0;
     }
 }

@@ -108,6 +108,7 @@ namespace EMMACOMLib
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
 		public virtual extern int ValidateFile([MarshalAs(UnmanagedType.BStr)] string InFile, [MarshalAs(UnmanagedType.BStr)] string OutFile, [MarshalAs(UnmanagedType.Interface)] StringList pRuleFileTypes, ref int errorLinenr, [MarshalAs(UnmanagedType.BStr)] ref string errorLine, [MarshalAs(UnmanagedType.BStr)] ref string errorMessage);
+		public virtual extern event _IEmmaReaderEvents_ProgressEventHandler Progress;
 	}
 	[ComImport, ClassInterface((short)0), Guid("31324283-7637-445A-8012-D9C9F3AD77A1"), TypeLibType((short)2)]
 	public class EmmaRecordClass : IEmmaRecord, EmmaRecord
