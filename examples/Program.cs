@@ -2,6 +2,7 @@
 // through COM and prints what comes back.
 using System;
 using System.IO;
+using PageroBgLinkAPI.UserRights;
 
 static class Program
 {
@@ -13,11 +14,13 @@ static class Program
             case "lanrorel": return Lanrorel(args);
             case "pelnebex": return Pelnebex(args);
             case "emma": return Emma(args);
+            case "gardevex": return Gardevex();
         }
         Console.Error.WriteLine("usage: Example fenrolio SETTINGS CONTENT PRODUCT [ARG...]\n"
             + "       Example lanrorel FILE\n"
             + "       Example pelnebex COMPANY LICENSE | pelnebex dialog [english]\n"
-            + "       Example emma TASK PERCENT [TASK PERCENT...]");
+            + "       Example emma TASK PERCENT [TASK PERCENT...]\n"
+            + "       Example gardevex");
         return 2;
     }
 
@@ -108,5 +111,75 @@ static class Program
         ((IDisposable)reader).Dispose();
         Console.WriteLine("disposed, sinks left: " + source.Cookies.Count);
         return 0;
+    }
+
+    // gardevex: shows a user's rights as the host hands them over, until Close is pressed.
+    static int Gardevex()
+    {
+        BGNumber bg1 = new BGNumber { ID = "5555-5552", Name = "Acme AB", HCLNR = "12345", IsDefault = true };
+        BGNumber bg2 = new BGNumber { ID = "991-0008", Name = "Acme Filial AB", HCLNR = "12346", IsServiceBureauAttest = true };
+        UserRights user = new UserRights
+        {
+            UserName = "Anna Andersson",
+            CivicNumber = "19640823-3234",
+            Roles = new IRole[]
+            {
+                new Role { Id = "s", Products = new IProduct[]
+                {
+                    new Product { Name = "Autogiro", Customers = new ICustomer[]
+                    {
+                        new Customer { ID = "100200", Info = "100200", BGNumbers = new IBGNumber[] { bg1 } },
+                        new Customer { ID = "900900", Info = "100300", BGNumbers = new IBGNumber[] { bg2 } },
+                    } },
+                } },
+                new Role { Id = "u", Products = new IProduct[]
+                {
+                    new Product { Name = "Löner", Customers = new ICustomer[]
+                    {
+                        new Customer { ID = "100200", Info = "100200", BGNumbers = new IBGNumber[] { bg1, bg2 } },
+                    } },
+                } },
+            },
+        };
+        GardeVex.UserRightsPresentation presentation = new GardeVex.UserRightsPresentation();
+        presentation.Init(user);
+        presentation.View();
+        Console.WriteLine("closed");
+        return 0;
+    }
+
+    class UserRights : IUserRights
+    {
+        public string UserName { get; set; }
+        public string CivicNumber { get; set; }
+        public IRole[] Roles { get; set; }
+    }
+
+    class Role : IRole
+    {
+        public string Id { get; set; }
+        public IProduct[] Products { get; set; }
+    }
+
+    class Product : IProduct
+    {
+        public string Name { get; set; }
+        public ICustomer[] Customers { get; set; }
+    }
+
+    class Customer : ICustomer
+    {
+        public string ID { get; set; }
+        public string Info { get; set; }
+        public IBGNumber[] BGNumbers { get; set; }
+    }
+
+    class BGNumber : IBGNumber
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+        public string HCLNR { get; set; }
+        public bool IsDefault { get; set; }
+        public bool IsServiceBureauAttest { get; set; }
     }
 }
