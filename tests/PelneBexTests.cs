@@ -130,9 +130,11 @@ public class PelneBexTests
             new RegEntry("Total AB", "T-1", date).SetData(LicenseTypeEnum.Total);
             new RegEntry("Pres AB", "P-2", date).SetData(ProductEnum.Presentation);
             new RegEntry("Krypt AB", "K-3", date).SetData(ProductEnum.Kryptering);
+            new RegEntry("Ark AB", "A-4", date).SetData(ProductEnum.Arkivering);
             LicenseTotalClass licenses = new LicenseTotalClass();
             Assert.Equal("Total AB", licenses.GetCompany(ProductEnum.SEB));
-            Assert.Equal("T-1", licenses.GetLicense(ProductEnum.Arkivering));
+            Assert.Equal("T-1", licenses.GetLicense(ProductEnum.AG_Mikro));
+            Assert.Equal("Ark AB", licenses.GetCompany(ProductEnum.Arkivering));
             Assert.Equal(date, licenses.GetLicenseDate(ProductEnum.SEB));
             Assert.Equal("Pres AB", licenses.GetCompany(ProductEnum.Presentation));
             Assert.Equal("P-2", licenses.GetLicense(ProductEnum.Presentation));
@@ -140,6 +142,8 @@ public class PelneBexTests
             Assert.Equal("Danske_Bank", licenses.GetProductName(ProductEnum.Danske_Bank));
             Assert.Equal(0, licenses.GetUserCount(ProductEnum.Presentation));
             Assert.False(licenses.GetNetworkEnabled(ProductEnum.Presentation));
+            licenses.SetLanguage(LanguageEnum.English);
+            Assert.Contains("Company: Krypt AB\nLicence: K-3\n", licenses.LicenseInfo(ProductEnum.Kryptering));
         });
     }
 }
