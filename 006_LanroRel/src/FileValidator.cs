@@ -117,6 +117,7 @@ namespace LanroRel
 				}
 				recordDef.CalcSum(record, sumsInBlock, context);
 
+				// Each bankgiro number of the file (not the payers' numbers) gets one message.
 				for (int i = 0; i < recordDef.GetFieldDefinitionCount(); i++)
 				{
 					FieldDefinitionBase field = recordDef[i];
