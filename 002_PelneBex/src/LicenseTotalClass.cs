@@ -338,10 +338,12 @@ namespace PelneBex
         internal string LicenseInfo(ProductEnum p)
         {
             string yes = Text("Ja", "Yes"), no = Text("Nej", "No");
+            bool individual;
+            RegEntry registry = GetRegEntry(p, out individual);
             return Text("Produkt", "Product") + ": " + GetProductName(p) + "\n" +
-                Text("Företag", "Company") + ": " + GetCompany(p) + "\n" +
-                Text("Licens", "Licence") + ": " + GetLicense(p) + "\n" +
-                Text("Datum", "Date") + ": " + GetLicenseDate(p).ToShortDateString() + "\n" +
+                Text("Företag", "Company") + ": " + registry.Company + "\n" +
+                Text("Licens", "Licence") + ": " + registry.License + "\n" +
+                Text("Datum", "Date") + ": " + registry.Date.ToShortDateString() + "\n" +
                 Text("Full licens", "Full licence") + ": " + (IsProductValid(p) ? yes : no) + "\n" +
                 Text("Demolicens", "Demo licence") + ": " + (IsProductValidDemo(p) ? yes : no);
         }
