@@ -132,7 +132,11 @@ public class LanroRelTests
         Assert.False(Valid(genast, "GENAST"));
         Assert.True(Valid(new OrEmptyValidation(new Modulo10Validation()), "   "));
         Assert.True(Valid(new NumericRangeValidation(0, 8), "8"));
-        Assert.False(Valid(new NumericRangeValidation(0, 8), "9"));
+        Assert.False(Valid(new NumericRangeValidation(0, 8), "9") || Valid(new NumericRangeValidation(0, 8), "99999999999"));
+        Assert.True(Valid(new PeriodKodValidation(0, 8), "8"));
+        Assert.False(Valid(new PeriodKodValidation(0, 8), "") || Valid(new PeriodKodValidation(0, 8), "99999999999"));
+        Assert.True(Valid(new ShortDateValidation(), "1231"));
+        Assert.False(Valid(new ShortDateValidation(), "12AB") || Valid(new ShortDateValidation(), "1300"));
     }
 
     [Fact]

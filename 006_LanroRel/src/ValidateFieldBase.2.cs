@@ -287,9 +287,8 @@ namespace LanroRel
 			{
 				return false;
 			}
-			// int.Parse can overflow on long digit strings and then throws OverflowException.
-			int i = int.Parse(data);
-			return minValue <= i && i <= maxValue;
+			int i;
+			return int.TryParse(data, out i) && minValue <= i && i <= maxValue;
 		}
 	}
 
@@ -303,10 +302,9 @@ namespace LanroRel
 			error = "DateError";
 			if (data.Length != 4)
 				return false;
-			// The parse runs before any digit check, so non-numeric MMDD throws instead of
-			// returning false.
-			int month = Convert.ToInt32(data.Substring(0,2));
-			int day = Convert.ToInt32(data.Substring(2,2));
+			int month, day;
+			if (!Int32.TryParse(data.Substring(0,2), out month) || !Int32.TryParse(data.Substring(2,2), out day))
+				return false;
 			if (month < 1 || month > 12)
 				return false;
 			// The day is not checked against the month, so 0231 passes.

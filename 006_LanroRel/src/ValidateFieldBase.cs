@@ -32,10 +32,10 @@ namespace LanroRel
 			if (!Validators.IsNumeric(data))
 				return false;
 
-			// Int32.Parse is reached only after IsNumeric passes. For example "9" fails the 0 to 8
+			// An empty or overlong digit string fails the parse. For example "9" fails the 0 to 8
 			// range and returns false with PeriodKodError.
-			int val= Int32.Parse(data);
-			if (minValue>val || val>maxValue)
+			int val;
+			if (!Int32.TryParse(data, out val) || minValue>val || val>maxValue)
 				return false;
 
 			return true;
