@@ -83,7 +83,7 @@ public class GardeVexTests
     }
 
     [Fact]
-    public void AttestLineOnceABureauWasSeenInTheProduct()
+    public void AttestLineOnlyForBureauCustomers()
     {
         using (UserPresentationGUI gui = new UserPresentationGUI())
         {
@@ -91,7 +91,7 @@ public class GardeVexTests
             TreeNodeCollection product = Tree(gui)[0].Nodes[0].Nodes;
             Assert.Equal(3, product[0].Nodes[0].Nodes.Count);
             Assert.Equal("Servicebyråattest: Nej", product[1].Nodes[0].Nodes[0].Nodes[3].Text);
-            Assert.Equal(4, product[2].Nodes[0].Nodes.Count);
+            Assert.Equal(3, product[2].Nodes[0].Nodes.Count);
             Assert.Equal("Roll: Delegerad användare", Tree(gui)[0].Text);
         }
     }

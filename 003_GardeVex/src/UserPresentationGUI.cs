@@ -170,10 +170,10 @@ namespace GardeVex
                         if( customer.ID != customer.Info )
                         {
                             // If we're not on the right customer level
-                            if( tnSBCompany == null || !(tnSBCompany.Text.Contains( customer.ID )) )
+                            if( tnSBCompany == null || tnSBCompany.Text != sbText + ": " + customer.ID )
                             {
-                                // A new bureau node starts whenever the current one's text lacks
-                                // this customer's ID. Customers are therefore grouped only when
+                                // A new bureau node starts whenever the current one is not this
+                                // customer's ID. Customers are therefore grouped only when
                                 // consecutive: IDs A, B, A give three bureau nodes.
                                 tnSBCompany = new TreeNode( sbText + ": " + customer.ID );
                                 tnProduct.Nodes.Add( tnSBCompany );
@@ -200,10 +200,8 @@ namespace GardeVex
                             // "Ja" and "Nej" are fixed strings and do not follow the locale.
                             tnBGNumber.Nodes.Add( new TreeNode( defaultText + ": " + (bgNumber.IsDefault ? "Ja" : "Nej") ) );
 
-                            // Once a bureau customer has been seen in a product, tnSBCompany stays
-                            // set. The attest line is then added for every later customer of that
-                            // product too.
-                            if( tnSBCompany != null )
+                            // Only a service bureau customer's numbers get the attest line.
+                            if( customer.ID != customer.Info )
                             {
                                 if( bgNumber.IsServiceBureauAttest )
                                     tnBGNumber.Nodes.Add( new TreeNode( beuText + ": Ja" ) );
