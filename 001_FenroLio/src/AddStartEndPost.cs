@@ -79,13 +79,14 @@ namespace FenroLio
 		private void SubstituteArguments(IArguments startpostArgs, IArguments endpostArgs)
 		{
 			if(startpostArgs!=null){
-				// Placeholders are 1-based: Items(0) fills "$arg1".
-				for(int i=0;i<startpostArgs.Count();i++)
+				// Placeholders are 1-based: Items(0) fills "$arg1". The last is filled first, so
+				// "$arg1" never takes the start of "$arg10".
+				for(int i=startpostArgs.Count()-1;i>=0;i--)
  			       startpost = startpost.Replace("$arg"+(i+1), startpostArgs.Items(i));
 			}
 			
 			if(endpostArgs!=null){
-				for(int i=0;i<endpostArgs.Count();i++)
+				for(int i=endpostArgs.Count()-1;i>=0;i--)
  			       endpost = endpost.Replace("$arg"+(i+1), endpostArgs.Items(i));
 			}
 		}
