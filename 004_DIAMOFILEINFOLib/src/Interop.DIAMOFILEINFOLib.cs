@@ -26,7 +26,7 @@ namespace DIAMOFILEINFOLib
             // A failing HRESULT from the container surfaces as an exception, leaving
             // m_ConnectionPoint unset and the sink helper list uncreated.
             m_ConnectionPointContainer.FindConnectionPoint(ref pIID, out pCP);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+            m_ConnectionPoint = pCP;
 
             // Create the sink helper array.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -36,7 +36,7 @@ namespace EMMACOMLib
             // These bytes give the interface ID of the sink interface looked up on the container.
             Guid iidSink = new Guid(array);
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iidSink, out pCP);
-            this.m_ConnectionPoint = (IConnectionPoint) pCP;
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -27,8 +27,6 @@ namespace LanroRel
 			NumericValidationTrimSpace numValidateTrim= new NumericValidationTrimSpace(); 
 			DateValidation dateValidate= new DateValidation();
 			StringValidation stringValidate= new StringValidation();
-			NoValidation noValidate= new NoValidation();
-			NumericOrEmptyValidation numericOrEmptyValidation = new NumericOrEmptyValidation();
 
 			recordDef= new SimpleRecordDefinition("01", 6, RecordDefinitionBase.RecCountType.StartRec);
 			recordDef.AddFieldDefinition(new FixedLengthField(1, 2, "Posttyp", FixedLengthField.FieldFormat.None, numValidate));

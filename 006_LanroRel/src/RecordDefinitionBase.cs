@@ -29,7 +29,7 @@ namespace LanroRel
 			fieldDefs		= new ArrayList(fieldCount);
 			// Three slots are reserved, but SetContextDef only fills slot 0 (account) and slot 1
 			// (currency); CalcSum reads just those two.
-			contextDef		= (ArrayList)ArrayList.Repeat(null, 3);
+			contextDef		= ArrayList.Repeat(null, 3);
 			fieldsToSum		= new ListDictionary();
 			fieldsInverted	= new ArrayList();
 			// The count type picks which slot of the recordCount list this record type increments
@@ -262,9 +262,9 @@ namespace LanroRel
 				// For example, amounts 500 and 300 in a normal category give 800, while the same
 				// in an inverted category give -800.
 				if (fieldsInverted.Contains(category))
-					paymInfo.amount -= (long)fieldDef.GetFieldFormatedLong(recordData);
+					paymInfo.amount -= fieldDef.GetFieldFormatedLong(recordData);
 				else
-					paymInfo.amount += (long)fieldDef.GetFieldFormatedLong(recordData);
+					paymInfo.amount += fieldDef.GetFieldFormatedLong(recordData);
 			}
 			return true;
 		}
